@@ -583,9 +583,10 @@ namespace SyvaLia.Client
                 }
                 catch (Exception ex) { System.Windows.Forms.MessageBox.Show(ex.ToString()); }
 
-                // Opens the PoE config page in the NONE reboot state, so the page is only
-                // displayed.
-                setGUIState(GUI_STATE_BROWSER);
+                // Opens the PoE config page in the QUERY reboot state, so that its enabled PoE
+                // ports fill the port list, and shows that list for the ports to reboot.
+                _poeRebootState = POE_REBOOT_STATE_QUERY;
+                setGUIState(GUI_STATE_POE_PORT_SELECT);
             }
         }
 
