@@ -15,7 +15,7 @@ namespace SyvaLia.Admin
 
 		public SyvaLiaUserControl()
 		{
-			TableLayoutPanel table = new TableLayoutPanel() { Dock = DockStyle.Fill, ColumnCount = 2 };
+			TableLayoutPanel table = new TableLayoutPanel() { Dock = DockStyle.Top, AutoSize = true, ColumnCount = 2 };
 			AddRow(table, "Name:", textBoxName);
 			AddRow(table, "IP address:", textBoxIP);
 			AddRow(table, "Login:", textBoxLogin);
