@@ -106,8 +106,12 @@ namespace SyvaLia.Background
 		{
 			Item switchItem = _switches.FirstOrDefault(item => item.Properties.ContainsKey(SyvaLiaDefinition.PROPERTY_IP_ADDRESS)
 				&& Regex.Replace(item.Properties[SyvaLiaDefinition.PROPERTY_IP_ADDRESS], "^https?://", "") == senderAddress);
+			if (switchItem == null)
+			{
+				return;
+			}
 			int index = MipEvents.EventTypeRegularExpressions.FindIndex(pattern => Regex.IsMatch(logLine, pattern));
-			if (switchItem == null || index < 0)
+			if (index < 0)
 			{
 				return;
 			}
