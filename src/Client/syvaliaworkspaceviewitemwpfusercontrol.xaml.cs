@@ -33,6 +33,7 @@ namespace SyvaLia.Client
         private const int GUI_STATE_POE_PORT_SELECT = 4;
         private const int GUI_STATE_POE_REBOOT = 5;
         private List<int> _portsToReboot;
+        private Visibility _browserVisibility;
 
         public SyvaLiaWorkSpaceViewItemWpfUserControl()
         {
@@ -128,6 +129,7 @@ namespace SyvaLia.Client
 
         private async void setBrowserVisibility(Visibility visibilitySetting)
         {
+            _browserVisibility = visibilitySetting;
             if (visibilitySetting == Visibility.Hidden)
             {
                 browserSwitch.Visibility = visibilitySetting;
@@ -136,7 +138,8 @@ namespace SyvaLia.Client
             {
                 // Need to allow a little time for new browser window to display webpage before showing.
                 await Task.Delay(500);
-                browserSwitch.Visibility = visibilitySetting;
+                // A hide asked for during the delay stays in force.
+                browserSwitch.Visibility = _browserVisibility;
             }
 
         }
@@ -312,61 +315,64 @@ namespace SyvaLia.Client
                         }
                         else if (_poeRebootState == POE_REBOOT_STATE_REBOOT)
                         {
-                            try { 
-                                // Determine the ports that are both selected by user and currently are enabled for POE
-                                // Then disable only them, apply, re-enable them, then apply
-                                string applyJS = "var pagebtns = document.getElementsByClassName('button');\n" +
-                                                 "if (pagebtns.length < 1){\n" +
-                                                 "pagebtns = document.getElementsByClassName('btn btn-primary');\n" +
-                                                 "}\n" +
-                                                 "if (pagebtns.length > 0){\n" +
-                                                 "pagebtns[0].click();\n" +
-                                                 "}";
-                                System.Threading.Thread.Sleep(200);
-                                foreach(int port in _portsToReboot)
-                                {
-                                    string portStr = port.ToString();
-                                    string portStrMinus1 = (port - 1).ToString();
-                                    // The page may name a port's mode field in either of two ways.
-                                    // For port 3 the script looks for 'Mode_3' first and falls
-                                    // back to 'poe_mode_2', so the second form counts from zero.
-                                    // If neither field exists, that port is left alone.
-                                    string disablePortJS = "var elem = document.getElementById('Mode_" + portStr + "');\n" +
-                                                            "if (elem == null){\n" +
-                                                            "elem = document.getElementById('poe_mode_" + portStrMinus1 + "');\n" +
-                                                            "}\n" +
-                                                            "if (elem != null){\n" +
-                                                            "elem.value=0;\n" +
-                                                            "}\n";
-                                    MessageBox.Show(disablePortJS);
-                                    e.Browser.MainFrame.ExecuteJavaScriptAsync(disablePortJS);
-                                }
-                                System.Threading.Thread.Sleep(200);
-                                MessageBox.Show(applyJS);
-                                e.Browser.MainFrame.ExecuteJavaScriptAsync(applyJS);
-                                System.Threading.Thread.Sleep(2000);
+                            // The reboot runs once: the page reloads after each apply, and that load
+                            // must not start it again. It runs off the browser's event thread, so the
+                            // page can reload between its steps.
+                            _poeRebootState = POE_REBOOT_STATE_NONE;
+                            Task.Run(() =>
+                            {
+                                try { 
+                                    // Determine the ports that are both selected by user and currently are enabled for POE
+                                    // Then disable only them, apply, re-enable them, then apply
+                                    string applyJS = "var pagebtns = document.getElementsByClassName('button');\n" +
+                                                     "if (pagebtns.length < 1){\n" +
+                                                     "pagebtns = document.getElementsByClassName('btn btn-primary');\n" +
+                                                     "}\n" +
+                                                     "if (pagebtns.length > 0){\n" +
+                                                     "pagebtns[0].click();\n" +
+                                                     "}";
+                                    System.Threading.Thread.Sleep(200);
+                                    foreach(int port in _portsToReboot)
+                                    {
+                                        string portStr = port.ToString();
+                                        string portStrMinus1 = (port - 1).ToString();
+                                        // The page may name a port's mode field in either of two ways.
+                                        // For port 3 the script looks for 'Mode_3' first and falls
+                                        // back to 'poe_mode_2', so the second form counts from zero.
+                                        // If neither field exists, that port is left alone.
+                                        string disablePortJS = "var elem = document.getElementById('Mode_" + portStr + "');\n" +
+                                                                "if (elem == null){\n" +
+                                                                "elem = document.getElementById('poe_mode_" + portStrMinus1 + "');\n" +
+                                                                "}\n" +
+                                                                "if (elem != null){\n" +
+                                                                "elem.value=0;\n" +
+                                                                "}\n";
+                                        e.Browser.MainFrame.ExecuteJavaScriptAsync(disablePortJS);
+                                    }
+                                    System.Threading.Thread.Sleep(200);
+                                    e.Browser.MainFrame.ExecuteJavaScriptAsync(applyJS);
+                                    System.Threading.Thread.Sleep(2000);
 
-                                foreach (int port in _portsToReboot)
-                                {
-                                    string portStr = port.ToString();
-                                    string portStrMinus1 = (port - 1).ToString();
-                                    string enablePortJS = "var elem = document.getElementById('Mode_" + portStr + "');\n" +
-                                                            "if (elem == null){\n" +
-                                                            "elem = document.getElementById('poe_mode_" + portStrMinus1 + "');\n" +
-                                                            "}\n" +
-                                                            "if (elem != null){\n" +
-                                                            "elem.value=2;\n" +
-                                                            "}\n";
-                                    MessageBox.Show(enablePortJS);
-                                    e.Browser.MainFrame.ExecuteJavaScriptAsync(enablePortJS);
-                                }
-                                System.Threading.Thread.Sleep(200);
+                                    foreach (int port in _portsToReboot)
+                                    {
+                                        string portStr = port.ToString();
+                                        string portStrMinus1 = (port - 1).ToString();
+                                        string enablePortJS = "var elem = document.getElementById('Mode_" + portStr + "');\n" +
+                                                                "if (elem == null){\n" +
+                                                                "elem = document.getElementById('poe_mode_" + portStrMinus1 + "');\n" +
+                                                                "}\n" +
+                                                                "if (elem != null){\n" +
+                                                                "elem.value=2;\n" +
+                                                                "}\n";
+                                        e.Browser.MainFrame.ExecuteJavaScriptAsync(enablePortJS);
+                                    }
+                                    System.Threading.Thread.Sleep(200);
 
-                                MessageBox.Show(applyJS);
-                                e.Browser.MainFrame.ExecuteJavaScriptAsync(applyJS);
+                                    e.Browser.MainFrame.ExecuteJavaScriptAsync(applyJS);
                             
-                            }
-                            catch(Exception ex) { System.Windows.Forms.MessageBox.Show("1\n" +ex.ToString()); }
+                                }
+                                catch(Exception ex) { System.Windows.Forms.MessageBox.Show("1\n" +ex.ToString()); }
+                            });
                         }
                         check404Error(e);
                     }
@@ -427,9 +433,11 @@ namespace SyvaLia.Client
         {
             // A page counts as missing if it holds the "404 Page Not Found!" text or an empty
             // body. In that case the known .html page names are swapped for their .htm forms, and
-            // the switch's page is loaded again.
+            // the switch's page is loaded again. A page already in its .htm form, or with none, is
+            // not loaded again.
             string source = await e.Frame.GetSourceAsync();
-            if (source.Contains("404 Page Not Found!") || source.Contains("<body></body>"))
+            // Quick Links or a switch change may have cleared the target while the source loaded.
+            if (_clickedNavigationSite != null && (source.Contains("404 Page Not Found!") || source.Contains("<body></body>")))
             {
                 if (_clickedNavigationSite.Contains("/poe_status.html"))
                 {
@@ -456,6 +464,10 @@ namespace SyvaLia.Client
                 else if (e.Url.Contains("/stats.html"))
                 {
                     _clickedNavigationSite = _clickedNavigationSite.Replace("/stats.html", "/stat_ports.htm");
+                }
+                else
+                {
+                    return;
                 }
                 e.Browser.MainFrame.LoadUrl(_clickedNavigationSite);
             }
