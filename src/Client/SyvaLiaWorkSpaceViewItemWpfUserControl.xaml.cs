@@ -86,19 +86,19 @@ namespace SyvaLia.Client
                 try
                 {
                     _selectedSwitch = (Item) switchesLB.SelectedItem;
-                    rightPaneSwitchNameTB.Text = _selectedSwitch.Name + " - " + (_selectedSwitch.Properties.ContainsKey("SyvaLia.IP") ? _selectedSwitch.Properties["SyvaLia.IP"] : "");
+                    rightPaneSwitchNameTB.Text = _selectedSwitch.Name + " - " + (_selectedSwitch.Properties.ContainsKey(SyvaLiaDefinition.PROPERTY_IP_ADDRESS) ? _selectedSwitch.Properties[SyvaLiaDefinition.PROPERTY_IP_ADDRESS] : "");
                 }
                 catch(Exception ex) { System.Windows.Forms.MessageBox.Show(ex.ToString()); }
 
 
 
-                if (_selectedSwitch != null && _selectedSwitch.Properties.ContainsKey("SyvaLia.IP"))
+                if (_selectedSwitch != null && _selectedSwitch.Properties.ContainsKey(SyvaLiaDefinition.PROPERTY_IP_ADDRESS))
                 {
 
                     // Selecting a switch loads its PoE status page in the background while the
                     // quick buttons are shown. This lets the login happen before any page is
                     // opened.
-                    string navigationSite = _selectedSwitch.Properties["SyvaLia.IP"] + "/poe_status.html";
+                    string navigationSite = _selectedSwitch.Properties[SyvaLiaDefinition.PROPERTY_IP_ADDRESS] + SyvaLiaDefinition.POE_STATUS_URL_END;
                     if(!navigationSite.Contains("http://") && !navigationSite.Contains("https://"))
                     {
                         navigationSite = "https://" + navigationSite;
@@ -219,9 +219,9 @@ namespace SyvaLia.Client
         {
             // status site button pressed
 
-            if (_selectedSwitch != null && _selectedSwitch.Properties.ContainsKey("SyvaLia.IP"))
+            if (_selectedSwitch != null && _selectedSwitch.Properties.ContainsKey(SyvaLiaDefinition.PROPERTY_IP_ADDRESS))
             {
-                string navigationSite = _selectedSwitch.Properties["SyvaLia.IP"] + "/poe_status.html";
+                string navigationSite = _selectedSwitch.Properties[SyvaLiaDefinition.PROPERTY_IP_ADDRESS] + SyvaLiaDefinition.POE_STATUS_URL_END;
                 if (!navigationSite.Contains("http://") && !navigationSite.Contains("https://"))
                 {
                     navigationSite = "https://" + navigationSite;
@@ -266,7 +266,7 @@ namespace SyvaLia.Client
                 if (e.Frame.IsMain && _selectedSwitch != null && e.Url.Contains("login.htm"))
                 {
                     // logging in
-                    string switchIP = _selectedSwitch.Properties.ContainsKey("SyvaLia.IP") ? _selectedSwitch.Properties["SyvaLia.IP"] : null;
+                    string switchIP = _selectedSwitch.Properties.ContainsKey(SyvaLiaDefinition.PROPERTY_IP_ADDRESS) ? _selectedSwitch.Properties[SyvaLiaDefinition.PROPERTY_IP_ADDRESS] : null;
                     // Stops when no IP is configured or the login page belongs to another host.
                     if (switchIP == null || switchIP.Length<1 || !e.Url.Contains(switchIP))
                     {
@@ -275,8 +275,8 @@ namespace SyvaLia.Client
 
                     // If a property is absent, "admin" is used. A login that is present but empty
                     // stops the automatic login.
-                    string login = _selectedSwitch.Properties.ContainsKey("SyvaLia.LOGIN") ? _selectedSwitch.Properties["SyvaLia.LOGIN"] : "admin";
-                    string password = _selectedSwitch.Properties.ContainsKey("SyvaLia.PASSWORD") ? _selectedSwitch.Properties["SyvaLia.PASSWORD"] : "admin";
+                    string login = _selectedSwitch.Properties.ContainsKey(SyvaLiaDefinition.PROPERTY_LOGIN) ? _selectedSwitch.Properties[SyvaLiaDefinition.PROPERTY_LOGIN] : "admin";
+                    string password = _selectedSwitch.Properties.ContainsKey(SyvaLiaDefinition.PROPERTY_PASSWORD) ? _selectedSwitch.Properties[SyvaLiaDefinition.PROPERTY_PASSWORD] : "admin";
 
                     if (login == null || login.Length < 1)
                     {
@@ -302,10 +302,10 @@ namespace SyvaLia.Client
                 // After correctly logging in & loading initially clicked site, then clickling POE Port Select button
                 else if (e.Frame.IsMain && !_hasJustLoggedIn && _clickedNavigationSite != null && e.Url.Contains(_clickedNavigationSite))
                 {
-                    // "/poe_config.html".Replace("html", "htm") gives "/poe_config.htm". That text
+                    // POE_REBOOT_URL_END.Replace("html", "htm") gives "/poe_config.htm". That text
                     // is contained in both the .html and the .htm address, so this branch matches
                     // either form after a fallback.
-                    if (_clickedNavigationSite.Contains("/poe_config.html".Replace("html", "htm")))
+                    if (_clickedNavigationSite.Contains(SyvaLiaDefinition.POE_REBOOT_URL_END.Replace("html", "htm")))
                     {
                         // QUERY fills the port list from the page. REBOOT power-cycles the ports
                         // in _portsToReboot. In the NONE state the page is only shown.
@@ -437,33 +437,33 @@ namespace SyvaLia.Client
             // not loaded again.
             string source = await e.Frame.GetSourceAsync();
             // Quick Links or a switch change may have cleared the target while the source loaded.
-            if (_clickedNavigationSite != null && (source.Contains("404 Page Not Found!") || source.Contains("<body></body>")))
+            if (_clickedNavigationSite != null && (source.Contains(SyvaLiaDefinition.ERROR_404_MESSAGE) || source.Contains("<body></body>")))
             {
-                if (_clickedNavigationSite.Contains("/poe_status.html"))
+                if (_clickedNavigationSite.Contains(SyvaLiaDefinition.POE_STATUS_URL_END))
                 {
-                    _clickedNavigationSite = _clickedNavigationSite.Replace("/poe_status.html", "/poe_status.htm");
+                    _clickedNavigationSite = _clickedNavigationSite.Replace(SyvaLiaDefinition.POE_STATUS_URL_END, SyvaLiaDefinition.POE_STATUS_URL_END_ALT);
                 }
-                else if (_clickedNavigationSite.Contains("/poe_config.html"))
+                else if (_clickedNavigationSite.Contains(SyvaLiaDefinition.POE_REBOOT_URL_END))
                 {
-                    _clickedNavigationSite = _clickedNavigationSite.Replace("/poe_config.html", "/poe_config.htm");
+                    _clickedNavigationSite = _clickedNavigationSite.Replace(SyvaLiaDefinition.POE_REBOOT_URL_END, SyvaLiaDefinition.POE_REBOOT_URL_END_ALT);
                 }
-                else if (_clickedNavigationSite.Contains("/poe_auto_checking.html"))
+                else if (_clickedNavigationSite.Contains(SyvaLiaDefinition.APR_URL_END))
                 {
-                    _clickedNavigationSite = _clickedNavigationSite.Replace("/poe_auto_checking.html", "/poe_auto_checking.htm");
+                    _clickedNavigationSite = _clickedNavigationSite.Replace(SyvaLiaDefinition.APR_URL_END, SyvaLiaDefinition.APR_URL_END_ALT);
                 }
-                else if (_clickedNavigationSite.Contains("/topology.html"))
+                else if (_clickedNavigationSite.Contains(SyvaLiaDefinition.TOPOLOGY_URL_END))
                 {
-                    _clickedNavigationSite = _clickedNavigationSite.Replace("/topology.html", "/topology.htm");
+                    _clickedNavigationSite = _clickedNavigationSite.Replace(SyvaLiaDefinition.TOPOLOGY_URL_END, SyvaLiaDefinition.TOPOLOGY_URL_END_ALT);
                 }
-                else if (_clickedNavigationSite.Contains("/diagcable.html"))
+                else if (_clickedNavigationSite.Contains(SyvaLiaDefinition.CABLE_DIAGNOSTICS_URL_END))
                 {
                     // The cable diagnostics and statistics pages use different base names in the
                     // .htm form, not just a shorter extension.
-                    _clickedNavigationSite = _clickedNavigationSite.Replace("/diagcable.html", "/cable_diagnostics.htm");
+                    _clickedNavigationSite = _clickedNavigationSite.Replace(SyvaLiaDefinition.CABLE_DIAGNOSTICS_URL_END, SyvaLiaDefinition.CABLE_DIAGNOSTICS_URL_END_ALT);
                 }
-                else if (e.Url.Contains("/stats.html"))
+                else if (e.Url.Contains(SyvaLiaDefinition.DETAILED_PORT_STATISTICS_URL_END))
                 {
-                    _clickedNavigationSite = _clickedNavigationSite.Replace("/stats.html", "/stat_ports.htm");
+                    _clickedNavigationSite = _clickedNavigationSite.Replace(SyvaLiaDefinition.DETAILED_PORT_STATISTICS_URL_END, SyvaLiaDefinition.DETAILED_PORT_STATISTICS_URL_END_ALT);
                 }
                 else
                 {
@@ -477,9 +477,9 @@ namespace SyvaLia.Client
         {
             // apr button pressed
 
-            if (_selectedSwitch != null && _selectedSwitch.Properties.ContainsKey("SyvaLia.IP"))
+            if (_selectedSwitch != null && _selectedSwitch.Properties.ContainsKey(SyvaLiaDefinition.PROPERTY_IP_ADDRESS))
             {
-                string navigationSite = _selectedSwitch.Properties["SyvaLia.IP"] + "/poe_auto_checking.html";
+                string navigationSite = _selectedSwitch.Properties[SyvaLiaDefinition.PROPERTY_IP_ADDRESS] + SyvaLiaDefinition.APR_URL_END;
                 if (!navigationSite.Contains("http://") && !navigationSite.Contains("https://"))
                 {
                     navigationSite = "https://" + navigationSite;
@@ -500,9 +500,9 @@ namespace SyvaLia.Client
         {
             // topology button pressed
 
-            if (_selectedSwitch != null && _selectedSwitch.Properties.ContainsKey("SyvaLia.IP"))
+            if (_selectedSwitch != null && _selectedSwitch.Properties.ContainsKey(SyvaLiaDefinition.PROPERTY_IP_ADDRESS))
             {
-                string navigationSite = _selectedSwitch.Properties["SyvaLia.IP"] + "/topology.html";
+                string navigationSite = _selectedSwitch.Properties[SyvaLiaDefinition.PROPERTY_IP_ADDRESS] + SyvaLiaDefinition.TOPOLOGY_URL_END;
                 if (!navigationSite.Contains("http://") && !navigationSite.Contains("https://"))
                 {
                     navigationSite = "https://" + navigationSite;
@@ -523,9 +523,9 @@ namespace SyvaLia.Client
         {
             // diagnostics button pressed
 
-            if (_selectedSwitch != null && _selectedSwitch.Properties.ContainsKey("SyvaLia.IP"))
+            if (_selectedSwitch != null && _selectedSwitch.Properties.ContainsKey(SyvaLiaDefinition.PROPERTY_IP_ADDRESS))
             {
-                string navigationSite = _selectedSwitch.Properties["SyvaLia.IP"] + "/diagcable.html";
+                string navigationSite = _selectedSwitch.Properties[SyvaLiaDefinition.PROPERTY_IP_ADDRESS] + SyvaLiaDefinition.CABLE_DIAGNOSTICS_URL_END;
                 if (!navigationSite.Contains("http://") && !navigationSite.Contains("https://"))
                 {
                     navigationSite = "https://" + navigationSite;
@@ -546,9 +546,9 @@ namespace SyvaLia.Client
         {
             // detailed port stats button pressed
 
-            if (_selectedSwitch != null && _selectedSwitch.Properties.ContainsKey("SyvaLia.IP"))
+            if (_selectedSwitch != null && _selectedSwitch.Properties.ContainsKey(SyvaLiaDefinition.PROPERTY_IP_ADDRESS))
             {
-                string navigationSite = _selectedSwitch.Properties["SyvaLia.IP"] + "/stats.html";
+                string navigationSite = _selectedSwitch.Properties[SyvaLiaDefinition.PROPERTY_IP_ADDRESS] + SyvaLiaDefinition.DETAILED_PORT_STATISTICS_URL_END;
                 if (!navigationSite.Contains("http://") && !navigationSite.Contains("https://"))
                 {
                     navigationSite = "https://" + navigationSite;
@@ -580,9 +580,9 @@ namespace SyvaLia.Client
         {
             // poe reboot button pressed
 
-            if (_selectedSwitch != null && _selectedSwitch.Properties.ContainsKey("SyvaLia.IP"))
+            if (_selectedSwitch != null && _selectedSwitch.Properties.ContainsKey(SyvaLiaDefinition.PROPERTY_IP_ADDRESS))
             {
-                string navigationSite = _selectedSwitch.Properties["SyvaLia.IP"] + "/poe_config.html";
+                string navigationSite = _selectedSwitch.Properties[SyvaLiaDefinition.PROPERTY_IP_ADDRESS] + SyvaLiaDefinition.POE_REBOOT_URL_END;
                 if (!navigationSite.Contains("http://") && !navigationSite.Contains("https://"))
                 {
                     navigationSite = "https://" + navigationSite;
@@ -635,9 +635,9 @@ namespace SyvaLia.Client
             }
             catch { }
 
-            if (_selectedSwitch != null && _selectedSwitch.Properties.ContainsKey("SyvaLia.IP"))
+            if (_selectedSwitch != null && _selectedSwitch.Properties.ContainsKey(SyvaLiaDefinition.PROPERTY_IP_ADDRESS))
             {
-                string navigationSite = _selectedSwitch.Properties["SyvaLia.IP"] + "/poe_config.html";
+                string navigationSite = _selectedSwitch.Properties[SyvaLiaDefinition.PROPERTY_IP_ADDRESS] + SyvaLiaDefinition.POE_REBOOT_URL_END;
                 if (!navigationSite.Contains("http://") && !navigationSite.Contains("https://"))
                 {
                     navigationSite = "https://" + navigationSite;
