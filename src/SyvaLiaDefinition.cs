@@ -207,8 +207,8 @@ namespace SyvaLia
 		/// </summary>
 		public override UserControl GenerateUserControl()
 		{
-			_treeNodeInofUserControl = new HelpPage();
-			return _treeNodeInofUserControl;
+			_treeNodeInfoUserControl = new HelpPage();
+			return _treeNodeInfoUserControl;
 		}
 
 		/// <summary>
@@ -281,6 +281,6 @@ namespace SyvaLia
 		/// </summary>
 		private List<ViewLayout> _viewLayouts = new List<ViewLayout>() { new SyvaLiaViewLayout() };
 		private List<ToolsOptionsDialogPlugin> _toolsOptionsDialogPlugins = new List<ToolsOptionsDialogPlugin>();
-		private UserControl _treeNodeInofUserControl;
+		private UserControl _treeNodeInfoUserControl;
 	}
 }
