@@ -397,20 +397,20 @@ namespace SyvaLia.Client
             // This script checks the ids 'Mode_0' to 'Mode_49', using the same zero-based
             // fallback, and collects every port whose mode is 2. For example, it returns "1;2;5;".
             // The final 'result = result;' makes the script evaluate to that string.
-            string applyJS = "var result = '';var elem;var i;for (i = 0; i < 50; i++){elem = document.getElementById('Mode_' + i.toString());if (elem == null){elem = document.getElementById('poe_mode_' + (i-1).toString());}if (elem != null){if (elem.value == 2){result = result + i.toString() + ';';}}}result = result;";
+            string enabledPortsJS = "var result = '';var elem;var i;for (i = 0; i < 50; i++){elem = document.getElementById('Mode_' + i.toString());if (elem == null){elem = document.getElementById('poe_mode_' + (i-1).toString());}if (elem != null){if (elem.value == 2){result = result + i.toString() + ';';}}}result = result;";
             try { 
                 // The script runs only once the main frame has a JavaScript context.
                 if (browserSwitch.CanExecuteJavascriptInMainFrame)
                 {
                     System.Threading.Thread.Sleep(200);
-                    JavascriptResponse x = await browserSwitch.EvaluateScriptAsync(applyJS);
-                    if (x != null && x.Result != null && x.Result.ToString().Length > 0)
+                    JavascriptResponse response = await browserSwitch.EvaluateScriptAsync(enabledPortsJS);
+                    if (response != null && response.Result != null && response.Result.ToString().Length > 0)
                     {
                         List<int> availablePOEPorts = new List<int>();
                         // The trailing ';' leaves an empty last piece after splitting, and the
                         // length check below skips it. Any other piece that is not a number makes
                         // int.Parse throw, and the catch below handles it.
-                        foreach (string port in x.Result.ToString().Split(';'))
+                        foreach (string port in response.Result.ToString().Split(';'))
                         {
                             if (port.Length > 0)
                             {
